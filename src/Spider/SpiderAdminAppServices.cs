@@ -22,3 +22,25 @@ public interface IPreContentsAdminAppService
     Task<PreContentsCreateResponseDto> UpdateAsync(Guid id, PreContentsUpdateRequestDto input);
     Task<PreContentsCreateResponseDto> UpdateCorrespondingAsync(Guid id, PreContentUpdateCorrespondingRequestDto input);
 }
+
+public class SourceSitesAdminAppService : ISourceSitesAdminAppService, ISingletonDependency
+{
+    private readonly ConcurrentDictionary<Guid, SourceSitesDto> _sourceSites = new();
+
+    public Task<SourceSitesCreateResponseDto> InsertAsync(SourceSitesCreateRequestDto input) =>
+        Save(new SourceSitesDto(Guid.NewGuid(), input.Name, input.Url));
+
+    public Task<SourceSitesCreateResponseDto> UpdateAsync(Guid id, SourceSitesUpdateRequestDto input) =>
+        Save(_sourceSites[id] with { Name = input.Name, Url = input.Url });
+
+    public Task<SourceSitesDto> SelectAsync(Guid id) => Task.FromResult(_sourceSites[id]);
+
+    public Task<PagedResultDto<SourceSitesPageResponseDto>> GetPageAsync(SourceSitesPageRequestDto input) =>
+        Task.FromResult(new PagedResultDto<SourceSitesPageResponseDto>(
+            _sourceSites.Count, _sourceSites.Values.Skip(input.SkipCount).Take(input.MaxResultCount).ToList()));
+
+    public Task DeleteAsync(Guid id) => Task.FromResult(_sourceSites.TryRemove(id, out _));
+
+    private Task<SourceSitesCreateResponseDto> Save(SourceSitesDto sourceSite) =>
+        Task.FromResult(new SourceSitesCreateResponseDto((_sourceSites[sourceSite.Id] = sourceSite).Id));
+}
