@@ -44,3 +44,26 @@ public class SourceSitesAdminAppService : ISourceSitesAdminAppService, ISingleto
     private Task<SourceSitesCreateResponseDto> Save(SourceSitesDto sourceSite) =>
         Task.FromResult(new SourceSitesCreateResponseDto((_sourceSites[sourceSite.Id] = sourceSite).Id));
 }
+
+public class PreContentsAdminAppService : IPreContentsAdminAppService, ISingletonDependency
+{
+    private readonly ConcurrentDictionary<Guid, PreContentsDto> _preContents = new();
+
+    public Task<PreContentsDto> GetAsync(Guid id) => Task.FromResult(_preContents[id]);
+
+    public Task<PagedResultDto<PreContentsPageDto>> GetPageAsync(PreContentsPageRequestDto input) =>
+        Task.FromResult(new PagedResultDto<PreContentsPageDto>(
+            _preContents.Count, _preContents.Values.Skip(input.SkipCount).Take(input.MaxResultCount).ToList()));
+
+    public Task<PreContentsCreateResponseDto> InsertAsync(PreContentsCreateRequestDto input) =>
+        Save(new PreContentsDto(Guid.NewGuid(), input.Title, input.Content, null));
+
+    public Task<PreContentsCreateResponseDto> UpdateAsync(Guid id, PreContentsUpdateRequestDto input) =>
+        Save(_preContents[id] with { Title = input.Title, Content = input.Content });
+
+    public Task<PreContentsCreateResponseDto> UpdateCorrespondingAsync(Guid id, PreContentUpdateCorrespondingRequestDto input) =>
+        Save(_preContents[id] with { CorrespondingId = input.CorrespondingId });
+
+    private Task<PreContentsCreateResponseDto> Save(PreContentsDto preContent) =>
+        Task.FromResult(new PreContentsCreateResponseDto((_preContents[preContent.Id] = preContent).Id));
+}
